@@ -8,7 +8,6 @@ using Configuration.Generator.Shared.XmlModels;
 using Configuration.Generator.Shared.XmlModels.UiControls;
 using UI.Core.Controls.Dependencies;
 using UI.Core.Factory.DynamicProperties;
-using TypeConverter = UI.Core.Helpers.Types.TypeConverter;
 
 namespace UI.Core.Factory.Controls
 {
@@ -34,7 +33,7 @@ namespace UI.Core.Factory.Controls
         public CustomIoScenarioControl(CustomIoScenario scenarioControl,
             IEnumerable<IoInfo> ioInfos, Action<int, int, int> sourceChangedAction)
         {
-            var visibilityCommunication = ResourceLocator.GetInstance<IVisibilityDependence>();
+            var visibilityDependence = ResourceLocator.GetInstance<IVisibilityDependence>();
             _sourceChangedAction = sourceChangedAction;
             var ioElementsList = ioInfos.ToList();
             foreach (var ioElement in ioElementsList)
@@ -54,24 +53,24 @@ namespace UI.Core.Factory.Controls
             SourceControl = ComboBoxControl.Create(scenarioControl, ioElementsList);
 
             OperandControl = ComboBoxControl.Create(scenarioControl.Operand);
-            visibilityCommunication.OnControl(scenarioControl.Operand, OperandControl);
+            visibilityDependence.OnControl(scenarioControl.Operand, OperandControl);
             LowLevelControl = IntegerUpDownControl.Create(scenarioControl.LowLevel, "LowLevel");
-            visibilityCommunication.OnControl(scenarioControl.LowLevel, LowLevelControl);
+            visibilityDependence.OnControl(scenarioControl.LowLevel, LowLevelControl);
             HighLevelControl = IntegerUpDownControl.Create(scenarioControl.HighLevel, "HighLevel");
-            visibilityCommunication.OnControl(scenarioControl.HighLevel, HighLevelControl);
+            visibilityDependence.OnControl(scenarioControl.HighLevel, HighLevelControl);
             ActivationDelayControl = IntegerUpDownControl.Create(scenarioControl.ActivationDelay, "ActivationDelay");
-            visibilityCommunication.OnControl(scenarioControl.ActivationDelay, ActivationDelayControl);
+            visibilityDependence.OnControl(scenarioControl.ActivationDelay, ActivationDelayControl);
 
             if (scenarioControl.Ignore != null)
             {
                 Ignore = StateSwitchControl.Create(scenarioControl.Ignore, false);
-                visibilityCommunication.OnControl(scenarioControl.Ignore, Ignore);
+                visibilityDependence.OnControl(scenarioControl.Ignore, Ignore);
             }
 
             if (scenarioControl.Logic != null)
             {
                 Logic = StateSwitchControl.Create(scenarioControl.Logic, false);
-                visibilityCommunication.OnControl(scenarioControl.Logic, Logic);
+                visibilityDependence.OnControl(scenarioControl.Logic, Logic);
             }
 
             SourceControl.Property.PropertyChanged += SourceControl_PropertyChanged;
@@ -133,21 +132,21 @@ namespace UI.Core.Factory.Controls
         }
 
         public static ControlBase Create(CustomIoScenario scenarioControl,
-            IEnumerable<IoInfo> ioInfos, Action<int, int, int> sourceChangeAction)
+            IEnumerable<IoInfo> ioInfos, Action<int, int, int> sourceChangedAction)
         {
             // Forces the source value to be generated as int32, since the handlers cast the source
             // property to Int32DynamicProperty.
             scenarioControl.ParameterType = "int32";
 
-            return new CustomIoScenarioControl(scenarioControl, ioInfos, sourceChangeAction);
+            return new CustomIoScenarioControl(scenarioControl, ioInfos, sourceChangedAction);
         }
 
         private void SourceControl_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            var senderObject = (Int32DynamicProperty)sender;
+            var sourceProperty = (Int32DynamicProperty)sender;
             // A source id with no matching IoInfo leaves limits, operands and the old-value
             // tracking untouched.
-            var ioInfo = _ioInfos.FirstOrDefault(i => i.ParameterId == senderObject.Value);
+            var ioInfo = _ioInfos.FirstOrDefault(i => i.ParameterId == sourceProperty.Value);
             if (ioInfo == null)
             {
                 return;
@@ -172,8 +171,8 @@ namespace UI.Core.Factory.Controls
 
             // The callback gets the property id, the new source and the previous one; the previous
             // value starts at 0 on the first call.
-            _sourceChangedAction?.Invoke(senderObject.Id, senderObject.Value, _sourceOldValue);
-            _sourceOldValue = senderObject.Value;
+            _sourceChangedAction?.Invoke(sourceProperty.Id, sourceProperty.Value, _sourceOldValue);
+            _sourceOldValue = sourceProperty.Value;
             // Committing 1 and then 0 makes the operand end at the first item while still raising
             // a change when it was already 0.
             OperandControl.CommitValue(1);
@@ -212,7 +211,7 @@ namespace UI.Core.Factory.Controls
                                                  {
                                                      Key = SourceControl.Property.Id.ToString(CultureInfo.InvariantCulture),
                                                      CollectionName = string.Empty,
-                                                     Value = (int)TypeConverter.Convert(typeof(int), ioInfo.ParameterId)
+                                                     Value = ioInfo.ParameterId
                                                  });
                 }
             }
