@@ -6,12 +6,10 @@ namespace UI.Core.Factory.Controls
 {
     /// <summary>
     /// Digital output list control class<br/>
+    /// List of output timing rows for one zone, each row with its own parameter ids.
     /// </summary>
     public class DoutListControl : ControlBase
     {
-        /// <summary>
-        /// List of output timing rows for one zone, each row with its own parameter ids.
-        /// </summary>
         public override ControlType ControlType => ControlType.DoutArrayConfigurator;
         public ObservableCollection<DoutListItem> Items { get; set; }
 
@@ -32,10 +30,10 @@ namespace UI.Core.Factory.Controls
                 enable.Label = $"{doutList.ItemsLabel} {i + 1}";
                 // Item i uses StartId + Offset * i + zone shift per field; e.g. StartId 50, Offset
                 // 4, i 3, zone shift 200 gives 262.
-                var property = new DoutListItem
+                var item = new DoutListItem
                                {
                                    Enable =
-                                       StateSwitchControl.CreateGeoFencing(enable.StartId + (enable.Offset * i) + geozoneOffset, doutList.Enable, "0",doutList.ItemsLabel),
+                                       StateSwitchControl.CreateGeoFencing(enable.StartId + (enable.Offset * i) + geozoneOffset, enable, "0", doutList.ItemsLabel),
                                    DoutOnDuration =
                                        IntegerUpDownControl.Create(doutOn.StartId + (doutOn.Offset * i) + geozoneOffset, doutOn, "0", "DoutOnDuration"),
                                    DoutOffDuration =
@@ -43,7 +41,7 @@ namespace UI.Core.Factory.Controls
                                    ActiveTime =
                                        IntegerUpDownControl.Create(activeTime.StartId + (activeTime.Offset * i) + geozoneOffset, activeTime, "0", "ActiveTime")
                                };
-                Items.Add(property);
+                Items.Add(item);
             }
         }
 
