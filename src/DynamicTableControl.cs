@@ -14,21 +14,19 @@ namespace UI.Core.Factory.Controls
     /// <summary>
     /// Dynamic table control<br/>
     /// Rows and columns can be generated from configuration xml.
+    /// Table built column by column from configuration; any malformed definition yields an
+    /// empty table named "EMPTY" and a failure message to the user.
     /// </summary>
     public class DynamicTableControl : ControlBase
     {
-        /// <summary>
-        /// Table built column by column from configuration; any malformed definition yields an
-        /// empty table named "EMPTY" and a failure message to the user.
-        /// </summary>
         private static readonly IVisibilityDependence VisibilityDependence
             = ResourceLocator.GetInstance<IVisibilityDependence>();
 
-        private System.Data.DataTable _dataTable;
+        private DataTable _dataTable;
         private int _presetId;
 
         public override ControlType ControlType => ControlType.DynamicTable;
-        public System.Data.DataTable DataTable
+        public DataTable DataTable
         {
             get => _dataTable;
             set => SetProperty(ref _dataTable, value);
@@ -53,20 +51,20 @@ namespace UI.Core.Factory.Controls
 
         #region Private Functions
 
-        private static System.Data.DataTable GenerateDataTable(TableControl table)
+        private static DataTable GenerateDataTable(TableControl table)
         {
             if (ColumnsRowCountIsValid(table.Columns) == false)
             {
                 Messenger.Instance.Send(MessageNotificationEventArgs
                                             .Failure($"Unable to load table.\nInvalid columns amounts of items (must be equal and not empty). " + $"\nColumn Names: \n{GetColumnNamesToString(table.Columns)}"));
-                return new System.Data.DataTable("EMPTY");
+                return new DataTable("EMPTY");
             }
 
             if (ColumnNamesAreUnique(table.Columns) == false)
             {
                 Messenger.Instance.Send(MessageNotificationEventArgs
                                             .Failure($"Unable to load table.\nTable column names must be unique. " + $"\nColumn Names: \n{GetColumnNamesToString(table.Columns)}"));
-                return new System.Data.DataTable("EMPTY");
+                return new DataTable("EMPTY");
             }
 
             // Safe to take the first column's count because every column was just checked to have
@@ -95,11 +93,11 @@ namespace UI.Core.Factory.Controls
                 {
                     Messenger.Instance.Send(MessageNotificationEventArgs
                                                 .Failure($"Unable to load table.\nInvalid column items control types(must be equal). " + $"\nColumn Name: \n{table.Columns[i].Name}"));
-                    return new System.Data.DataTable("EMPTY");
+                    return new DataTable("EMPTY");
                 }
             }
 
-            var dataTable = new System.Data.DataTable();
+            var dataTable = new DataTable();
             // Load mode suspends notifications and index maintenance while all rows are added.
             dataTable.BeginLoadData();
             dataTable.FillColumnsAndRows(table.Columns, columnItems);
